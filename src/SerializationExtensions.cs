@@ -32,11 +32,11 @@ namespace Alrinor.Spider.DataDispatcher.Abstractions
         /// <param name="text"></param>
         public static void WriteSpiderString(this BinaryWriter writer, String text)
         {
-            // Here the prefix is the character count without the terminator, unlike
-            // WritePersitDataString; for multi-byte ANSI code pages it can differ from the byte
-            // count written.
-            writer.Write((uint)text.Length);
-            writer.Write(Encoding.Default.GetBytes(text));
+            // Here the prefix is the byte count without the terminator, unlike
+            // WritePersitDataString.
+            var bytes = Encoding.Default.GetBytes(text);
+            writer.Write((uint)bytes.Length);
+            writer.Write(bytes);
             writer.Write((byte)0);
         }
 
@@ -47,16 +47,15 @@ namespace Alrinor.Spider.DataDispatcher.Abstractions
         /// <returns></returns>
         public static String ReadSpiderString(this BinaryReader reader)
         {
-            // A zero length means an empty string with no terminator byte following; any other
-            // length is followed by one terminator byte that is consumed.
+            // Every length, 0 included, is followed by one terminator byte that is consumed.
             var len = reader.ReadUInt32();
             var text = "";
             if (len != 0)
             {
                 text = Encoding.Default.GetString(reader.ReadBytes((int)len));
-                // skip 0 of null-termination
-                reader.ReadByte();
             }
+            // skip 0 of null-termination
+            reader.ReadByte();
             return text;
         }
 
@@ -73,9 +72,7 @@ namespace Alrinor.Spider.DataDispatcher.Abstractions
             // the terminator byte is read in every case, even when the length is 0.
             if (len > 1)
             {
-                // Decoded with the ANSI code page although the writer encodes UTF-8, so non-ASCII
-                // text written by WritePersitDataString may not round-trip.
-                text = Encoding.Default.GetString(reader.ReadBytes((int)len - 1));
+                text = Encoding.UTF8.GetString(reader.ReadBytes((int)len - 1));
             }
             // skip 0 of null-termination
             reader.ReadByte();

@@ -36,12 +36,15 @@ namespace Alrinor.Spider.DataDispatcher.Abstractions.Tests
             Assert.Equal(42, reader.ReadInt32());
         }
 
-        [Fact]
-        public void SpiderString_RoundTripsFollowedByAnotherField()
+        [Theory]
+        [InlineData("hello")]
+        [InlineData("h\u00e9llo")]
+        [InlineData("")]
+        public void SpiderString_RoundTripsFollowedByAnotherField(String text)
         {
-            var reader = Write(w => { w.WriteSpiderString("hello"); w.Write(42); });
+            var reader = Write(w => { w.WriteSpiderString(text); w.Write(42); });
 
-            Assert.Equal("hello", reader.ReadSpiderString());
+            Assert.Equal(text, reader.ReadSpiderString());
             Assert.Equal(42, reader.ReadInt32());
         }
 
