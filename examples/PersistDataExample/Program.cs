@@ -11,7 +11,14 @@ namespace Alrinor.Spider.DataDispatcher.Abstractions.Examples
     [StructLayout(LayoutKind.Sequential)]
     public struct MessageHeader
     {
+        /// <summary>
+        /// The event id of the message, its argument's position
+        /// </summary>
         public UInt32 EventId;
+
+        /// <summary>
+        /// The target site id of the message
+        /// </summary>
         public Int32 SiteId;
     }
 
@@ -20,8 +27,19 @@ namespace Alrinor.Spider.DataDispatcher.Abstractions.Examples
     /// </summary>
     public class Message : IPersistData
     {
+        /// <summary>
+        /// The event id and site id of the message
+        /// </summary>
         public MessageHeader Header;
+
+        /// <summary>
+        /// The name of the sending client
+        /// </summary>
         public String Sender = "";
+
+        /// <summary>
+        /// The text of the message
+        /// </summary>
         public String Text = "";
 
         /// <summary>
@@ -52,8 +70,16 @@ namespace Alrinor.Spider.DataDispatcher.Abstractions.Examples
         }
     }
 
+    /// <summary>
+    /// Saves one message per argument into one stream and prints them as loaded back
+    /// </summary>
     public static class Program
     {
+        /// <summary>
+        /// Returns 1 with a usage line when no argument is given, else 0
+        /// </summary>
+        /// <param name="args"></param>
+        /// <returns></returns>
         public static int Main(String[] args)
         {
             if (args.Length == 0)
