@@ -60,7 +60,7 @@ namespace Alrinor.Spider.DataDispatcher.Abstractions
         }
 
         /// <summary>
-        /// Deserializes a null-terminated ANSI string
+        /// Deserializes a null-terminated UTF-8 string
         /// </summary>
         /// <param name="reader"></param>
         /// <returns></returns>
