@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using Alrinor.Spider.DataDispatcher.Abstractions;
 
 namespace Alrinor.Spider.DataDispatcher.Abstractions.Examples
 {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
-using Alrinor.Spider.DataDispatcher.Abstractions;
 using Xunit;
 
 namespace Alrinor.Spider.DataDispatcher.Abstractions.Tests
